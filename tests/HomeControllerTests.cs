@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web.Script.Serialization;
+using Xunit;
+
+namespace CarErrorSample.Tests
+{
+    /// <summary>
+    /// Drives the app as ./start serves it, on 127.0.0.1 and the port in PORT (8080 by default).
+    /// </summary>
+    public class HomeControllerTests
+    {
+        private static readonly HttpClient Client = new HttpClient
+        {
+            BaseAddress = new Uri("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "8080"))
+        };
+
+        private static HttpResponseMessage Post(string path, string form)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, path)
+            {
+                Content = new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded")
+            };
+            request.Headers.Add("X-Requested-With", "XMLHttpRequest");
+            return Client.SendAsync(request).Result;
+        }
+
+        private static Dictionary<string, object> Json(HttpResponseMessage response)
+        {
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            return (Dictionary<string, object>)new JavaScriptSerializer()
+                .DeserializeObject(response.Content.ReadAsStringAsync().Result);
+        }
+
+        private static string[] Rows(Dictionary<string, object> answer)
+        {
+            return ((object[])answer["data"]).Cast<Dictionary<string, object>>()
+                .Select(car => string.Join("|", car["Name"], car["Model"], car["Type"], car["Country"]))
+                .ToArray();
+        }
+
+        [Fact]
+        public void SelectCarAnswersTheCarsWithTypeAndCountryNames()
+        {
+            Assert.Equal(
+                new[] { "Mercedes Benz|GLK350|Automatic|Germany", "Golf|SR 1.6 |Automatic|USA", "Golf|SR 1.6|Manual|Germany" },
+                Rows(Json(Post("/Home/_SelectCar", ""))));
+        }
+    }
+}
