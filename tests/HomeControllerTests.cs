@@ -37,6 +37,20 @@ namespace CarErrorSample.Tests
                 .DeserializeObject(response.Content.ReadAsStringAsync().Result);
         }
 
+        private static string Get(string path)
+        {
+            var response = Client.GetAsync(path).Result;
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            return response.Content.ReadAsStringAsync().Result;
+        }
+
+        private static string[] Options(string page, string select)
+        {
+            var start = page.IndexOf("name=\"" + select + "\"");
+            return Regex.Matches(page.Substring(start, page.IndexOf("</select>", start) - start), "<option[^>]*>([^<]*)<")
+                .Cast<Match>().Select(option => option.Groups[1].Value).ToArray();
+        }
+
         private static string[] Rows(Dictionary<string, object> answer)
         {
             return ((object[])answer["data"]).Cast<Dictionary<string, object>>()
@@ -50,6 +64,28 @@ namespace CarErrorSample.Tests
             Assert.Equal(
                 new[] { "Mercedes Benz|GLK350|Automatic|Germany", "Golf|SR 1.6 |Automatic|USA", "Golf|SR 1.6|Manual|Germany" },
                 Rows(Json(Post("/Home/_SelectCar", ""))));
+        }
+
+        [Fact]
+        public void IndexOffersTheTypesAndCountriesInTheCarEditors()
+        {
+            var page = Get("/");
+            Assert.Equal(new[] { "N/A", "Automatic", "Manual" }, Options(page, "Type"));
+            Assert.Equal(new[] { "N/A", "Germany", "USA" }, Options(page, "Country"));
+        }
+
+        [Fact]
+        public void AboutAnswersTheAboutPage()
+        {
+            Assert.Contains("<h1>About</h1>", Get("/Home/About"));
+        }
+
+        [Fact]
+        public void UpdateCarWithAnUnknownTypeAnswersTheErrorView()
+        {
+            var response = Post("/Home/_UpdateCar", "Name=Polo&Model=X&Weight=1000&Type=Diesel&Country=USA");
+            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.Contains("an error occurred while processing your request", response.Content.ReadAsStringAsync().Result);
         }
     }
 }
