@@ -1,11 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web.Script.Serialization;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CarErrorSample.Tests
@@ -30,11 +29,10 @@ namespace CarErrorSample.Tests
             return Client.SendAsync(request).Result;
         }
 
-        private static Dictionary<string, object> Json(HttpResponseMessage response)
+        private static JObject Json(HttpResponseMessage response)
         {
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            return (Dictionary<string, object>)new JavaScriptSerializer()
-                .DeserializeObject(response.Content.ReadAsStringAsync().Result);
+            return JObject.Parse(response.Content.ReadAsStringAsync().Result);
         }
 
         private static string Get(string path)
@@ -51,11 +49,18 @@ namespace CarErrorSample.Tests
                 .Cast<Match>().Select(option => option.Groups[1].Value).ToArray();
         }
 
-        private static string[] Rows(Dictionary<string, object> answer)
+        private static string[] Rows(JObject answer)
         {
-            return ((object[])answer["data"]).Cast<Dictionary<string, object>>()
+            return answer["data"]
                 .Select(car => string.Join("|", car["Name"], car["Model"], car["Type"], car["Country"]))
                 .ToArray();
+        }
+
+        private static string[] Errors(JObject answer)
+        {
+            return (answer["modelState"] as JObject ?? new JObject()).Properties()
+                .SelectMany(errors => errors.Value.Select(message => errors.Name + ": " + message))
+                .OrderBy(error => error).ToArray();
         }
 
         [Fact]
@@ -86,6 +91,19 @@ namespace CarErrorSample.Tests
             var response = Post("/Home/_UpdateCar", "Name=Polo&Model=X&Weight=1000&Type=Diesel&Country=USA");
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             Assert.Contains("an error occurred while processing your request", response.Content.ReadAsStringAsync().Result);
+        }
+
+        [Theory]
+        [InlineData("Name=Polo&Model=X&Weight=1000&Type=Manual&Country=USA")]
+        [InlineData("Name=Polo&Model=X&Weight=1000&Type=N/A&Country=USA", "Type: Type is required")]
+        [InlineData("Name=Polo&Model=X&Weight=1000&Type=Manual&Country=N/A", ": Country filed is required!")]
+        [InlineData("Name=&Model=X&Weight=1501&Type=Manual&Country=USA",
+            "Name: The Name field is required.", "Weight: The field Weight must be between 300 and 1500.")]
+        public void UpdateCarAnswersTheRowsAndTheBrokenRulesByKey(string form, params string[] errors)
+        {
+            var answer = Json(Post("/Home/_UpdateCar", form));
+            Assert.Equal(errors, Errors(answer));
+            Assert.Equal(3, Rows(answer).Length);
         }
     }
 }

@@ -36,7 +36,8 @@ namespace CarErrorSample.Controllers
             // the "N/A" checks on Type and Country.
             if (ModelState.IsValid)
             {
-                TryUpdateModel(carServiceModel);
+                // Country is posted as a name, which can't bind to the stored model's Country object.
+                TryUpdateModel(carServiceModel, null, null, new[] { "Country" });
                 // Single throws unless exactly one type has this name, so the posted Type must be
                 // an existing CarType name.
                 var type = new CarType().CarTypes.Where(t => t.Name == car.Type).Single();
