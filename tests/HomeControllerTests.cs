@@ -96,6 +96,7 @@ namespace CarErrorSample.Tests
         [Theory]
         [InlineData("Name=Polo&Model=X&Weight=1000&Type=Manual&Country=USA")]
         [InlineData("Name=Polo&Model=X&Weight=1000&Type=N/A&Country=USA", "Type: Type is required")]
+        [InlineData("Name=Polo&Model=X&Weight=1000&Type=&Country=USA", "Type: Type is required")]
         [InlineData("Name=Polo&Model=X&Weight=1000&Type=Manual&Country=N/A", ": Country filed is required!")]
         [InlineData("Name=&Model=X&Weight=1501&Type=Manual&Country=USA",
             "Name: The Name field is required.", "Weight: The field Weight must be between 300 and 1500.")]

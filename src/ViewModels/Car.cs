@@ -46,10 +46,11 @@ namespace CarErrorSample.ViewModels
     {
         public override bool IsValid(object value)
         {
-            // Only string values get the "N/A" check. Any other type falls back to the base rule.
-            if (value.GetType() == typeof (string))
+            // Only string values and null (an empty Type) get the "N/A" check. Any other type falls
+            // back to the base rule.
+            if (value == null || value.GetType() == typeof (string))
             {
-                if (value.ToString() == "N/A")
+                if (value == null || value.ToString() == "N/A")
                 {
                     ErrorMessage = "Type is required";
                     return false;
