@@ -52,7 +52,7 @@ namespace CarErrorSample.Models
                            },
                        new Car
                            {
-                               Id = 1,
+                               Id = 3,
                                Name = "Golf", 
                                Model = "SR 1.6",
                                Weight = 900.0,
