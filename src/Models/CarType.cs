@@ -34,13 +34,12 @@ namespace CarErrorSample.Models
 
         private static List<CarType> DummyData()
         {
-            List<CarType> carTypes = new List<CarType>()
+            return new List<CarType>()
                                             {
                                                 new CarType(){Id = 0, Name = "N/A"},
                                                 new CarType(){Id = 1, Name = "Automatic"},
                                                 new CarType(){Id = 2, Name = "Manual"}
                                             };
-            return carTypes;
         }
     }
 }

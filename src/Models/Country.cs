@@ -35,13 +35,12 @@ namespace CarErrorSample.Models
 
         private static List<Country> DummyData()
         {
-            List<Country> carTypes = new List<Country>()
+            return new List<Country>()
                                            {
                                                new Country() {Id = 0, Name = "N/A"},
                                                new Country() {Id = 1, Name = "Germany"},
                                                new Country() {Id = 2, Name = "USA"}
                                            };
-            return carTypes;
         }
     }
 }
